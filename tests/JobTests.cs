@@ -4,7 +4,7 @@ using Xunit;
 // The stand-in is static: one scene at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of the job list, on scenes that the host's own scene builder makes.</summary>
+/// <summary>One test a job of the job list, then the rules and branches they rest on, on scenes that the host's own scene builder makes.</summary>
 public class JobTests
 {
 	/// <summary>Loads the scene and plays its first frame, where the Starts run.</summary>
@@ -39,10 +39,22 @@ public class JobTests
 	}
 
 	[Fact]
+	public void ButtonOfAnotherNameLoadsLevel1()
+	{
+		Open("LevelSelection");
+		GameObject.Find("Level5").name = "LevelX";
+		Assert.Equal("Level_1", Run("click LevelX"));
+	}
+
+	[Fact]
 	public void EscapeStepsBack()
 	{
 		Open("Level_2");
 		Assert.Equal("LevelSelection", Run("key Escape"));
+		Assert.Equal("Home_Scene", Run("key Escape"));
+		Assert.False(Application.quit);
+		Run("key Escape");
+		Assert.True(Application.quit);
 	}
 
 	[Fact]
@@ -54,6 +66,16 @@ public class JobTests
 		Assert.Equal("Home_Scene", Run("click home"));
 		Open("Level_5");
 		Assert.Equal("LevelSelection", Run("click BtnBack"));
+	}
+
+	[Fact]
+	public void NextAfterLevel7GoesHomeAndReplayBuildsAfresh()
+	{
+		Open("Level_7");
+		Assert.Equal("Home_Scene", Run("click next"));
+		Open("Level_2");
+		Assert.Equal("Level_2", Run("click dig", "click replay", "wait 1"));
+		Assert.NotNull(GameObject.Find("brick_0_5"));
 	}
 
 	[Fact]
@@ -100,6 +122,19 @@ public class JobTests
 	}
 
 	[Fact]
+	public void DigNeedsTheFlagAndAnEmptyCellAboveAndFollowsTheFacing()
+	{
+		Open("Level_1");
+		Run("wait 1");
+		Assert.NotNull(GameObject.Find("brick_0_5"));
+		Run("move Hero -10 7", "click dig");
+		Assert.NotNull(GameObject.Find("brick_2_5"));
+		Run("move Hero -10 9", "key LeftArrow", "key Space", "wait 1");
+		Assert.Null(GameObject.Find("brick_0_3"));
+		Assert.NotNull(GameObject.Find("brick_0_5"));
+	}
+
+	[Fact]
 	public void KeyShowsTheDoorAndOpensTheLevelsBrick()
 	{
 		Open("Level_2");
@@ -108,6 +143,17 @@ public class JobTests
 		Assert.NotNull(GameObject.Find("Door"));
 		Assert.Null(GameObject.Find("key"));
 		Assert.Null(GameObject.Find("brick_15_14"));
+	}
+
+	[Fact]
+	public void KeyIgnoresAnyoneButTheHero()
+	{
+		Open("Level_1");
+		GameObject.Find("Hero").name = "Stranger";
+		Run("move Stranger -4 9");
+		Assert.NotNull(GameObject.Find("key"));
+		Assert.Null(GameObject.Find("Door"));
+		Assert.NotNull(GameObject.Find("brick_10_14"));
 	}
 
 	[Fact]
@@ -129,6 +175,15 @@ public class JobTests
 	}
 
 	[Fact]
+	public void WalledInAfterTheDoorDoesNotFail()
+	{
+		Open("Level_1");
+		Run("move Hero -4 9", "move Hero 4 9", "click dig", "move Hero 5 8", "wait 60");
+		Assert.Null(GameObject.Find("brick_0_19"));
+		Assert.Equal(new Vector3(0, -30, -2), At("Level failed scene"));
+	}
+
+	[Fact]
 	public void LevelArrayCreatorDumpsElevenRowsOfSeventeen()
 	{
 		Open("Level_1");
@@ -137,5 +192,13 @@ public class JobTests
 		Assert.Equal(11, rows.Length);
 		Assert.All(rows, row => Assert.Equal(17, row.Split("}, ").Length - 1));
 		Assert.StartsWith("{{-14, 8}, {-13, 8}, ", rows[0]);
+	}
+
+	[Fact]
+	public void LevelArrayCreatorWritesAMissingBrickAs30()
+	{
+		Open("Level_1");
+		Run("click dig", "click LevelArrayCreator");
+		Assert.StartsWith("{{-14, 8}, {-13, 8}, {-12, 8}, {-11, 8}, {-10, 8}, {30, 30}, {-8, 8}, ", LevelArrayCreator.arrayString);
 	}
 }
