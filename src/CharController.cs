@@ -37,13 +37,15 @@ public class CharController : MonoBehaviour {
 			anim.SetBool("allowWalk" , true);
 			// Keeps the current vertical velocity so that jumping or falling carries on.
 			player.rigidbody.velocity = new Vector3(speed,player.rigidbody.velocity.y,0);
-			player.transform.rotation = new Quaternion(0,0,0,0);
+			player.transform.rotation = new Quaternion(0,0,0,1);
 		} else if (Input.GetKey (KeyCode.LeftArrow)) {
 			mCharDir = CharDirection.LEFT;
 			anim.SetBool("allowWalk",true);
 			player.rigidbody.velocity=new Vector3(-speed,player.rigidbody.velocity.y,0);
 			player.transform.rotation = new Quaternion(0,180,0,0);
-			}
+			} else if (Input.GetKeyUp (KeyCode.RightArrow) || Input.GetKeyUp (KeyCode.LeftArrow)) {
+			anim.SetBool("allowWalk",false);
+		}
 		// This runs after the key checks, so a held button overrides an arrow key in the same
 		// frame.
 		if (isTouch) {
@@ -55,7 +57,7 @@ public class CharController : MonoBehaviour {
 				mCharDir = CharDirection.RIGHT;
 				anim.SetBool ("allowWalk" , true);
 				player.rigidbody.velocity = new Vector3 (speed,player.rigidbody.velocity.y ,0);
-				player.transform.rotation = new Quaternion(0,0,0,0);
+				player.transform.rotation = new Quaternion(0,0,0,1);
 			}
 			if(transform.name == "BtnLeftArrow"){
 				mCharDir = CharDirection.LEFT;

@@ -99,15 +99,19 @@ public class JobTests
 		Open("Level_1");
 		var hero = GameObject.Find("Hero");
 		hero.rigidbody.velocity = new Vector3(0, -2, 0);
+		Run("key RightArrow");
+		Assert.Equal(Quaternion.identity, hero.transform.rotation);
 		Run("key LeftArrow");
 		Assert.Equal(CharDirection.LEFT, CharController.mCharDir);
 		Assert.Equal(new Vector3(-5, -2, 0), hero.rigidbody.velocity);
 		Assert.Equal(new Quaternion(0, 180, 0, 0), hero.transform.rotation);
 		Assert.True(hero.GetComponent<Animator>().GetBool("allowWalk"));
+		Run("wait 1");
+		Assert.False(hero.GetComponent<Animator>().GetBool("allowWalk"));
 		Run("click BtnRightArrow");
 		Assert.Equal(CharDirection.RIGHT, CharController.mCharDir);
 		Assert.Equal(new Vector3(5, -2, 0), hero.rigidbody.velocity);
-		Assert.Equal(new Quaternion(0, 0, 0, 0), hero.transform.rotation);
+		Assert.Equal(Quaternion.identity, hero.transform.rotation);
 		Assert.False(hero.GetComponent<Animator>().GetBool("allowWalk"));
 	}
 

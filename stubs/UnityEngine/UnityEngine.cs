@@ -207,10 +207,11 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		internal static KeyCode? key;
+		internal static KeyCode? key, last;
 		internal static bool mouse;
 		public static bool GetKey(KeyCode code) => key == code;
 		public static bool GetKeyDown(KeyCode code) => key == code;
+		public static bool GetKeyUp(KeyCode code) => last == code && key != code;
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouse;
 	}
 
@@ -293,6 +294,7 @@ namespace UnityEngine
 			doomed.Clear();
 			if (next != null)
 				Load(next);
+			Input.last = Input.key;
 			Input.key = null;
 			Input.mouse = false;
 		}
