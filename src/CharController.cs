@@ -37,7 +37,7 @@ public class CharController : MonoBehaviour {
 			anim.SetBool("allowWalk" , true);
 			// Keeps the current vertical velocity so that jumping or falling carries on.
 			player.rigidbody.velocity = new Vector3(speed,player.rigidbody.velocity.y,0);
-			player.transform.rotation = new Quaternion(0,0,0,1);
+			player.transform.rotation = Quaternion.identity;
 		} else if (Input.GetKey (KeyCode.LeftArrow)) {
 			mCharDir = CharDirection.LEFT;
 			anim.SetBool("allowWalk",true);
@@ -57,7 +57,7 @@ public class CharController : MonoBehaviour {
 				mCharDir = CharDirection.RIGHT;
 				anim.SetBool ("allowWalk" , true);
 				player.rigidbody.velocity = new Vector3 (speed,player.rigidbody.velocity.y ,0);
-				player.transform.rotation = new Quaternion(0,0,0,1);
+				player.transform.rotation = Quaternion.identity;
 			}
 			if(transform.name == "BtnLeftArrow"){
 				mCharDir = CharDirection.LEFT;
