@@ -36,8 +36,6 @@ public class Raycast : MonoBehaviour {
 			{
 				print("detect down ");
 				
-				Vector3 rotatePoint =  down.point;
-				
 				hitdown = true;
 				
 				GameObject brickHit = down.collider.gameObject;
@@ -61,27 +59,23 @@ public class Raycast : MonoBehaviour {
 						// Only removes the brick beside the one underfoot when the cell diagonally
 						// above it is empty, e.g. standing on brick_5_3 facing right checks
 						// brick_4_4 then removes brick_5_4.
-						GameObject obj1 = GameObject.Find("brick_"+(y-1)+"_"+ (x+1));
-						if(obj1 == null)
+						GameObject brickAboveRight = GameObject.Find("brick_"+(y-1)+"_"+ (x+1));
+						if(brickAboveRight == null)
 						{
 						print(" rotation 0");
 						
-						GameObject o3 = GameObject.Find("brick_"+(y+0)+"_"+ (x+1));	
-						
-						Destroy(o3);	
+						Destroy(GameObject.Find("brick_"+y+"_"+ (x+1)));
 						}
 					}
 					else if(CharController.mCharDir == CharDirection.LEFT)
 					{	
 					
-						GameObject obj2 = GameObject.Find("brick_"+(y-1)+"_"+ (x-1));
+						GameObject brickAboveLeft = GameObject.Find("brick_"+(y-1)+"_"+ (x-1));
 					
-						if(obj2 == null)
+						if(brickAboveLeft == null)
 						{
 						print(" rotation 180");
-						GameObject o4 = GameObject.Find("brick_"+(y+0)+"_"+ (x-1));
-						
-						Destroy(o4);
+						Destroy(GameObject.Find("brick_"+y+"_"+ (x-1)));
 						}
 					
 					}
