@@ -14,9 +14,9 @@ public class GridCreator : MonoBehaviour {
 			{
 				GameObject brick_obj = (GameObject)Instantiate(brickPrefab, new Vector3(j - 14, i+8, 0 ), Quaternion.identity);
 				// Name format "brick_row_col" is what GameObject.Find lookups elsewhere depend on.
-				brick_obj.transform.name = "brick_"+((i*-1))+"_"+ j; 
-				brick_obj.GetComponent<BrickInfo>().brickRowId = ((i*-1)); 
-				brick_obj.GetComponent<BrickInfo>().brickColumnId = (j); 
+				brick_obj.transform.name = "brick_"+(-i)+"_"+ j; 
+				brick_obj.GetComponent<BrickInfo>().brickRowId = -i; 
+				brick_obj.GetComponent<BrickInfo>().brickColumnId = j; 
 			}
 		}
 	}

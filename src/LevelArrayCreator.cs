@@ -27,12 +27,12 @@ public class LevelArrayCreator : MonoBehaviour {
 			for(int j = 0; j < 17; j++)
 			{
 				arrayString += "{";
-				 GameObject tempObject = GameObject.Find("brick_"+i+"_"+j);
+				GameObject brick = GameObject.Find("brick_"+i+"_"+j);
 				
-				if(tempObject != null)
+				if(brick != null)
 				{
 
-					arrayString += "" +tempObject.transform.position.x +", "+tempObject.transform.position.y;
+					arrayString += brick.transform.position.x +", "+brick.transform.position.y;
 				}
 				else
 				{
